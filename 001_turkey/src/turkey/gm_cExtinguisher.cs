@@ -1,0 +1,33 @@
+using UnityEngine;
+using System.Collections.Generic;
+using System.Collections;
+
+namespace turkey {
+	public class gm_cExtinguisher : gm_cBuffBase {
+
+		[Inject]
+		public _IContext context { get; set; }
+
+		protected override IEnumerator routine() {
+			ut_Logger.Log ("gm_cExtinguisher");
+			
+			init(EBuffType.EXTINGUISHER, onTurkeyCreated, onTurkeyDestroyed);
+
+			var vExtinguisher = context.AddEntity<gm_vExtinguisher> (EEntityType.EXTINGUISHER);
+			
+			// For this buff, delayBetweenShots is the lifetime of the extinguisher entity in
+			// milliseconds.
+			yield return coManager.StartCoroutine (delay ((float)bd.delayBetweenShots / 1000f));
+			GameObject.Destroy (vExtinguisher.gameObject);
+
+			deinit ();
+			Release ();
+		}
+
+		void onTurkeyCreated(I_gm_vTurkey vTurkey) {
+		}
+
+		void onTurkeyDestroyed(I_gm_vTurkey vTurkey) {
+		}
+	}
+}

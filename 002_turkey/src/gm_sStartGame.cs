@@ -1,0 +1,6 @@
+using strange.extensions.signal.impl;
+
+/// <summary>
+/// Bound as a cross-context singleton.
+/// </summary>
+public class gm_sStartGame: Signal {}

@@ -1,0 +1,6 @@
+using strange.extensions.signal.impl;
+
+/// <summary>
+/// Raised to start survival mode.
+/// </summary>
+public class mm_sPlaySurvival: Signal {}

@@ -1,0 +1,6 @@
+using strange.extensions.signal.impl;
+
+/// <summary>
+/// Raised to open the settings.
+/// </summary>
+public class mm_sSettings: Signal {}
