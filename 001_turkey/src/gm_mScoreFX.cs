@@ -34,6 +34,6 @@ public class gm_mScoreFX : _mBase
 		dGameState.addEggsEarned(view.eggsToAdd);
 		sEggsChanged.Dispatch();
 
-		sPlaySoundFX.Dispatch(ESoundFXCategory.eggs_add, null);
+		sPlaySoundFX.Dispatch(ESoundFXCategory.score, null);
 	}
 }

@@ -222,10 +222,10 @@ public class gm_vTurkey : _vBase, I_gm_vTurkey {
 	private void fillAnimations() {
 		turkeyAnimations = new List<List<string>>();
 		turkeyAlphaAnimations = new List<List<string>> ();
-		for(ETurkeyAnimation ta = (ETurkeyAnimation)0; ta != ETurkeyAnimation.size; ++ta) {
+		for(ETurkeyAnimation ta = (ETurkeyAnimation)0; ta != ETurkeyAnimation.total; ++ta) {
 			List<string> curTAList = new List<string>();
 			List<string> curTAAlphaList = new List<string>();
-			for(ETurkeyType tt = (ETurkeyType)0; tt != ETurkeyType.size; ++tt) {
+			for(ETurkeyType tt = (ETurkeyType)0; tt != ETurkeyType._total; ++tt) {
 				curTAList.Add(getTurkeyAnimation(tt, ta, false));
 				curTAAlphaList.Add(getTurkeyAnimation(tt, ta, true));
 			}
@@ -247,7 +247,7 @@ public class gm_vTurkey : _vBase, I_gm_vTurkey {
 		// Names are "<animation>_NN" or "<animation>alpha_NN", where NN picks the colander/bucket
 		// variant. Disappear has no variant suffix.
 		string turkeyAnimationName = ta.ToString() + (alpha ? "alpha_" : "_");
-		if(ta != ETurkeyAnimation.disappear) {
+		if(ta != ETurkeyAnimation.dead) {
 			if(turkey.colander && turkey.bucket) {
 				turkeyAnimationName += "04";
 			} else if(turkey.colander) {
@@ -282,8 +282,8 @@ public class gm_vTurkey : _vBase, I_gm_vTurkey {
 		turkeyAlpha.color = selfDesc.color;
 
 
-		turkeyAnimator.Play(getTurkeyAnimationCached(tt, ETurkeyAnimation.stay));
-		turkeyAlphaAnimator.Play(getTurkeyAlphaAnimationCached(tt, ETurkeyAnimation.stay));
+		turkeyAnimator.Play(getTurkeyAnimationCached(tt, ETurkeyAnimation.fly));
+		turkeyAlphaAnimator.Play(getTurkeyAlphaAnimationCached(tt, ETurkeyAnimation.fly));
 		buff =  buff_;
 		if(buff != null) {
 			debuffAttachPoint.SetActive(true);
@@ -326,8 +326,8 @@ public class gm_vTurkey : _vBase, I_gm_vTurkey {
 		disappearAnimator.enabled = true;
 		disappearAnimator.speed = UnityEngine.Random.Range(0.65f, 1.5f);
 		mover.Pause();
-		turkeyAnimator.Play(getTurkeyAnimationCached(turkeyType, ETurkeyAnimation.disappear));
-		turkeyAlphaAnimator.Play(getTurkeyAlphaAnimationCached(turkeyType, ETurkeyAnimation.disappear));
+		turkeyAnimator.Play(getTurkeyAnimationCached(turkeyType, ETurkeyAnimation.dead));
+		turkeyAlphaAnimator.Play(getTurkeyAlphaAnimationCached(turkeyType, ETurkeyAnimation.dead));
 		Destroy(gameObject, 0.5f);
 		yield break;
 	}
@@ -356,12 +356,12 @@ public class gm_vTurkey : _vBase, I_gm_vTurkey {
 			playFeathersFX();
 		}
 		turkeyAnimator.StopAndResetFrame();
-		turkeyAnimator.Play(getTurkeyAnimationCached(turkeyType, ETurkeyAnimation.hurt));
+		turkeyAnimator.Play(getTurkeyAnimationCached(turkeyType, ETurkeyAnimation.dmg));
 		turkeyAlphaAnimator.StopAndResetFrame();
-		turkeyAlphaAnimator.Play(getTurkeyAlphaAnimationCached(turkeyType, ETurkeyAnimation.hurt));
+		turkeyAlphaAnimator.Play(getTurkeyAlphaAnimationCached(turkeyType, ETurkeyAnimation.dmg));
 		while(turkeyAnimator.Playing) yield return null;
-		turkeyAnimator.Play(getTurkeyAnimationCached(turkeyType, ETurkeyAnimation.stay));
-		turkeyAlphaAnimator.Play(getTurkeyAlphaAnimationCached(turkeyType, ETurkeyAnimation.stay));
+		turkeyAnimator.Play(getTurkeyAnimationCached(turkeyType, ETurkeyAnimation.fly));
+		turkeyAlphaAnimator.Play(getTurkeyAlphaAnimationCached(turkeyType, ETurkeyAnimation.fly));
 	}
 
 	public bool isOnScreen() {

@@ -89,7 +89,7 @@ public class su_cSoomlaProfileHandler : _cRetainableBase {
 	private void onLoginFailed(Provider provider, string errorMessage, bool autoLogin, string ProfilePayload) {
 		if(!autoLogin) {
 			analytics.SendDesignEvent("FB:Login:Failed");
-			analytics.LogError(EAnalyticsErrorSeverity.critical, "FBLoginFailed: " + errorMessage);
+			analytics.LogError(EAnalyticsErrorSeverity.Critical, "FBLoginFailed: " + errorMessage);
 		}
 	}
 

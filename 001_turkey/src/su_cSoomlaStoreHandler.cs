@@ -103,7 +103,7 @@ public class su_cSoomlaStoreHandler : _cRetainableBase {
 			// Micros divided by 10000 gives hundredths. For example, 990000 micros gives 99.
 			analytics.SendBusinessEvent(mi.MarketCurrencyCode, (int)(mi.MarketPriceMicros / 10000), "eggs", mi.ProductId, string.Empty, extra["token"], extra["signature"]);
 		} else {
-			analytics.LogError(EAnalyticsErrorSeverity.info, "RealshopFailed: no token/signature");
+			analytics.LogError(EAnalyticsErrorSeverity.Info, "RealshopFailed: no token/signature");
 		}
 	}
 

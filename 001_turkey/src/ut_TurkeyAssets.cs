@@ -35,7 +35,7 @@ public class ut_TurkeyAssets: IStoreAssets
 		int index=0;
 		// Packs are looked up in enum order from ONE up to MAX; types with no matching settings
 		// entry are skipped, and the rest are packed in from the front.
-		for (ECurrencyPack packType=ECurrencyPack.ONE;packType<ECurrencyPack.MAX;packType++)
+		for (ECurrencyPack packType=ECurrencyPack.small;packType<ECurrencyPack._total;packType++)
 		{
 			currency_pack_desc cp=gl_GameManager.p_gameSettings.currencyPacks.Find(x=>x.packType==packType);
 			if (cp!=null)

@@ -51,12 +51,12 @@ public class EAnalyticsIDs {
 	                                                                "Shop:Upgrade:Cannon:"};
 	                                               
 	/// <summary>
-	/// Covers only EBuffType poison=1 and freeze=2. Index 3 (drone) is past the end here and in
-	/// BuffUses.
+	/// Indexed by EBuffType: poison=1, freeze=2, drone=3. BuffUses follows the same layout.
 	/// </summary>
 	public static string[] BuffBuys                =  new string[] {"_undefined", 
 	                                                                "Shop:Buy:Buff:Poison:",
-	                                                                "Shop:Buy:Buff:Freeze:"};
+	                                                                "Shop:Buy:Buff:Freeze:",
+	                                                                "Shop:Buy:Buff:Drone:"};
 	                                               
 	/// <summary>
 	/// Indexed by ECurrencyPack: small=1, medium=2, large=3.
@@ -68,7 +68,8 @@ public class EAnalyticsIDs {
 	                                               
 	public static string[] BuffUses                =  new string[] {"_undefined", 
 	                                                                "Game:UseBuff:Poison:",
-	                                                                "Game:UseBuff:Freeze:"};
+	                                                                "Game:UseBuff:Freeze:",
+	                                                                "Game:UseBuff:Drone:"};
 	                                             
 	/// <summary>
 	/// Ascending bucket bounds. Scores must stay below the last entry (4000000), or the scan in

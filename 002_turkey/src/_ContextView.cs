@@ -37,7 +37,7 @@ public abstract class _ContextView : ContextView
 	protected virtual void Awake() 
 	{
 		// add empty list of layers
-		for (var i = 0; i < (int)ELayerType._max; i++)
+		for (var i = 0; i < (int)ELayerType.Total; i++)
 		{
 			layers.Add(null);
 		}

@@ -108,7 +108,7 @@ public class gm_dGameState
 		// casting the enum to int.
 		buffStates = new List<gm_dActiveBuffState>();
 
-		for (EBuffType i = EBuffType._undefined; i<EBuffType._max; i++)
+		for (EBuffType i = EBuffType._undefined; i<EBuffType._total; i++)
 		{
 			buffStates.Add(new gm_dActiveBuffState());
 		}

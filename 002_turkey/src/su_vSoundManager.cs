@@ -97,7 +97,7 @@ public class su_vSoundManager : _vBase
 			}
 			
 			//play in this case;
-			if (mType != EMusicCategory._none)
+			if (mType != EMusicCategory._undefined)
 			{
 				musicSrc.source.clip = getMusicClip(mType);
 				musicSrc.source.Play();

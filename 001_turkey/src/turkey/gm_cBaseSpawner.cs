@@ -28,14 +28,14 @@ namespace turkey {
 		/// survival spawner uses as its index into the timed list.
 		/// </summary>
 		public void spawnTurkey(List<EBuffType> debuffs, int debuffChance, ETurkeyType tt, float speedMultiplier, bool timedTurkey=true) {
-			var vTurkey = context.AddEntity<gm_vTurkey>(EEntityType.TURKEY);
+			var vTurkey = context.AddEntity<gm_vTurkey>(EEntityType.gm_vTurkey);
 			vTurkey.turkeys = dGameSettings.turkeys;
 			ETurkeyType tType = tt;
 			var desc = dGameSettings.turkeys.Find(x => x.type==tType);
 			gm_vCarryableBuff carryableBuff = null;
 			// A debuff is carried only by turkeys that are not score multipliers, except in
 			// survival mode, where any type may carry one.
-			if (!desc.scoresMultiplier || dGameSettings.sd==null) {
+			if (!desc.scoresMultiplier || dGameSettings.sd!=null) {
 				// debuffChance is a percentage: 25 means Random.Range(0,100) is below 25 on about
 				// one spawn in four.
 				if (debuffChance > 0 && debuffs.Count > 0 && Random.Range(0, 100) < debuffChance) {

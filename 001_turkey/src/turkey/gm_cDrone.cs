@@ -11,17 +11,17 @@ namespace turkey {
 		protected override IEnumerator routine() {
 			ut_Logger.Log ("gm_cDrone");
 
-			var bs = dGameState.buffStates[(int)EBuffType.DRONE];
+			var bs = dGameState.buffStates[(int)EBuffType.drone];
 			// A nonzero shotsLeft means a drone is already running, so a second activation does
 			// nothing but release.
 			if (bs.shotsLeft == 0) {
-				init (EBuffType.DRONE, onTurkeyCreated, onTurkeyDestroyed);
+				init (EBuffType.drone, onTurkeyCreated, onTurkeyDestroyed);
 			
 				float delayBetweenShots = ((float)bd.delayBetweenShots / 1000f);
 				// The reported duration covers the gaps between shots: 5 shots at 200 ms give 0.8
 				// s.
 				if (useCharge (((float)bd.shotsCount - 1f) * delayBetweenShots)) {
-					var vDrone = context.AddEntity<gm_vDrone> (EEntityType.DRONE);
+					var vDrone = context.AddEntity<gm_vDrone> (EEntityType.gm_vDrone);
 
 					bs.shotsLeft = bd.shotsCount;
 					// Starts the counter just below one full delay, so the first shot fires on the

@@ -11,9 +11,9 @@ namespace turkey {
 		protected override IEnumerator routine() {
 			ut_Logger.Log ("gm_cExtinguisher");
 			
-			init(EBuffType.EXTINGUISHER, onTurkeyCreated, onTurkeyDestroyed);
+			init(EBuffType.extinguisher, onTurkeyCreated, onTurkeyDestroyed);
 
-			var vExtinguisher = context.AddEntity<gm_vExtinguisher> (EEntityType.EXTINGUISHER);
+			var vExtinguisher = context.AddEntity<gm_vExtinguisher> (EEntityType.gm_vExtinguisher);
 			
 			// For this buff, delayBetweenShots is the lifetime of the extinguisher entity in
 			// milliseconds.

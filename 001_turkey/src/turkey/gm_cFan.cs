@@ -10,7 +10,7 @@ namespace turkey {
 		protected override IEnumerator routine() {
 			ut_Logger.Log ("gm_cFan");
 
-			init (EBuffType.FAN, onTurkeyCreated, onTurkeyDestroyed);
+			init (EBuffType.fan, onTurkeyCreated, onTurkeyDestroyed);
 
 			foreach (gm_vTurkey vTurkey in turkeys) {
 				vTurkey.addSpeedAddition (bd.turkeySpeedAddition);

@@ -13,14 +13,14 @@ namespace turkey {
 
 		protected override IEnumerator routine() {
 			ut_Logger.Log ("gm_cFreeze");
-			var bs = dGameState.buffStates[(int)EBuffType.FREEZE];
+			var bs = dGameState.buffStates[(int)EBuffType.freeze];
 			// Same guard as the drone: a freeze that is running blocks a new one.
 			if (bs.shotsLeft == 0) {
-				init (EBuffType.FREEZE, onTurkeyCreated, onTurkeyDestroyed);
+				init (EBuffType.freeze, onTurkeyCreated, onTurkeyDestroyed);
 
 				float delayBetweenShots = ((float)bd.delayBetweenShots / 1000f);
 				if (useCharge (((float)bd.shotsCount - 1f) * delayBetweenShots)) {
-					init (EBuffType.FREEZE, onTurkeyCreated, onTurkeyDestroyed);
+					init (EBuffType.freeze, onTurkeyCreated, onTurkeyDestroyed);
 					foreach (gm_vTurkey vTurkey in turkeys) {
 						if (vTurkey.isOnScreen ()) {
 							vTurkey.addSpeedAddition (bd.turkeySpeedAddition);

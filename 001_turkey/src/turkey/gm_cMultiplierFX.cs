@@ -11,11 +11,11 @@ namespace turkey {
 		public I_gm_vTurkey IvTurkey { get; set; }
 
 		public override void Execute() {
-			var vMultiplierFX = (gm_vMultiplierFX)context.AddEntity (EEntityType.MULTIPLIERFX);
+			var vMultiplierFX = (gm_vMultiplierFX)context.AddEntity (EEntityType.gm_vMultiplierFX);
 			var vTurkey = (gm_vTurkey)IvTurkey;
 			vMultiplierFX.transform.position = vTurkey.transform.position;
 
-			var vScores = (gm_vScoresPanel)context.GetEntity (EEntityType.SCORES_PANEL);
+			var vScores = (gm_vScoresPanel)context.GetEntity (EEntityType.gm_vScoresPanel);
 			vMultiplierFX.move (vScores.txtMultiplier.gameObject);
 		}
 	}

@@ -8,10 +8,10 @@ namespace turkey {
 		protected override IEnumerator routine() {
 			ut_Logger.Log ("gm_cPoison");
 
-			var bs = dGameState.buffStates[(int)EBuffType.POISON];
+			var bs = dGameState.buffStates[(int)EBuffType.poison];
 			// A poison that is running blocks a new one.
 			if (bs.shotsLeft == 0) {
-				init (EBuffType.POISON, onTurkeyCreated, onTurkeyDestroyed);
+				init (EBuffType.poison, onTurkeyCreated, onTurkeyDestroyed);
 
 				float delayBetweenShots = ((float)bd.delayBetweenShots / 1000f);
 				if (useCharge (((float)bd.shotsCount - 1f) * delayBetweenShots)) {

@@ -11,11 +11,11 @@ namespace turkey {
 		/// profit.
 		/// </summary>
 		public override void Execute() {
-			var vScoreFX = (gm_vScoreFX)context.AddEntity (EEntityType.SCORE_FX);
+			var vScoreFX = (gm_vScoreFX)context.AddEntity (EEntityType.gm_vScoreFX);
 			var vTurkey = (gm_vTurkey)IvTurkey;
 			vScoreFX.transform.position = vTurkey.transform.position;
 
-			var vEggsIndicator = (gm_vEggsIndicator)context.GetEntity (EEntityType.EGGSINDICATOR);
+			var vEggsIndicator = (gm_vEggsIndicator)context.GetEntity (EEntityType.gm_vEggsIndicator);
 			vScoreFX.eggsToAdd = vTurkey.selfDesc.profit;
 			vScoreFX.move (vEggsIndicator.eggsAmount.gameObject);
 		}

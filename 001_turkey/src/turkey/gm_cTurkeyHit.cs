@@ -82,7 +82,7 @@ namespace turkey
 						sMultiplierFX.Dispatch(IvTurkey);
 					}
 
-					sPlaySoundFX.Dispatch(ESoundFXCategory.turkey_destroy, turkey.gameObject);
+					sPlaySoundFX.Dispatch(ESoundFXCategory.hit_dead, turkey.gameObject);
 				}
 				else
 				{

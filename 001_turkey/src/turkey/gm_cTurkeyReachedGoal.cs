@@ -27,7 +27,7 @@ namespace turkey
 			dGameState.decrementLives(turkey.selfDesc.damage);
 			sLivesChanged.Dispatch();
 
-			sPlaySoundFX.Dispatch(ESoundFXCategory.turkey_reach_goal, null);
+			sPlaySoundFX.Dispatch(ESoundFXCategory.steal_donut, null);
 
 			GameObject.Destroy(turkey.gameObject);
 		}

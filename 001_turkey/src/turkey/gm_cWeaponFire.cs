@@ -70,17 +70,17 @@ namespace turkey
 				{
 					if (hitpoints > 2)
 					{
-						sPlaySoundFX.Dispatch(ESoundFXCategory.decoy_hit_bullets, null);
+						sPlaySoundFX.Dispatch(ESoundFXCategory.hit_armor, null);
 					}
 				}
 				else
 				{
-					sPlaySoundFX.Dispatch(ESoundFXCategory.dry_shooting, null);
+					sPlaySoundFX.Dispatch(ESoundFXCategory.hit_fail, null);
 				}
 			}
 			else
 			{
-				sPlaySoundFX.Dispatch(ESoundFXCategory.niet, null);
+				sPlaySoundFX.Dispatch(ESoundFXCategory.weapon_empty, null);
 			}
 		}
 	}

@@ -41,7 +41,7 @@ namespace turkey
                 {
                     ws.reloading = true;
 
-                    if (ws.desc.reloadSoundsCategory != ESoundFXCategory.none)
+                    if (ws.desc.reloadSoundsCategory != ESoundFXCategory._undefined)
                     {
                         sPlaySoundFX.Dispatch(ws.desc.reloadSoundsCategory, null);
                     }

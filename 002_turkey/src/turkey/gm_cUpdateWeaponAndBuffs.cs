@@ -70,7 +70,7 @@ namespace turkey {
 			List<_vBase> entities = new List<_vBase>();
 			Transform grid = null;
 			foreach( buff_desc desc in dBuffDescriptions.buffs ) {
-				if( desc.buttonEntityType != e_EntityType.NONE ) {
+				if( desc.buttonEntityType != EEntityType._UNDEFINED ) {
 					_vBase entity = context.GetEntity( desc.buttonEntityType );
 					if( entity != null ) {
 						entities.Add( entity );
@@ -92,7 +92,7 @@ namespace turkey {
 			entities.Clear();
 			// Same reordering for weapon buttons, following dWeaponDescriptions.weapons.
 			foreach( weapon_desc desc in dWeaponDescriptions.weapons ) {
-				if( desc.buttonEntityType != e_EntityType.NONE ) {
+				if( desc.buttonEntityType != EEntityType._UNDEFINED ) {
 					_vBase entity = context.GetEntity( desc.buttonEntityType );
 					if( entity != null ) {
 						entities.Add( entity );

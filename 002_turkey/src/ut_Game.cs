@@ -1,25 +1,12 @@
 using UnityEngine;
 
-using turkey;
-
-public class wlw_mGameResultPanel : _mBase
+public static class ut_Game
 {
-	
-
-	[Inject]
-	public gm_dGameState dGameState { get; set; }
-
-
-	[Inject]
-	public wlw_vGameResultPanel view { get; set; }
-	
-	[Inject]
-	public gm_dGameSettings dGameSettings { get; set;}
-	
-	public override void OnRegister ()
+	/// <summary>
+	/// The stars a won level gives for the lives left.
+	/// </summary>
+	public static int getStarsCount(gm_dGameState dGameState, gm_dGameSettings dGameSettings)
 	{
-		view.init ();
-
 		//calc stars;
 		int starsCount = 0;
 		
@@ -39,13 +26,6 @@ public class wlw_mGameResultPanel : _mBase
 			
 		}
 		
-		view.setResult (starsCount, dGameState.getEggsEarned ());
+		return starsCount;
 	}
-	
-	public override void OnRemove ()
-	{
-		
-		
-	}
-
 }
