@@ -10,7 +10,7 @@ using UnityEngine;
 /// </summary>
 public class gl_GameManager : MonoBehaviour
 {
-	private class form
+	private class formInfo
 	{
 		public string name;
 		public GameObject go;
@@ -34,7 +34,7 @@ public class gl_GameManager : MonoBehaviour
 	public List<string> preInitializedForms = new List<string>();
 
 	// In the order they were loaded, so the last active one is on top.
-	private static List<form> forms = new List<form>();
+	private static List<formInfo> forms = new List<formInfo>();
 	private static List<string> scenesLoading = new List<string>();
 
 	void Awake()
@@ -65,7 +65,7 @@ public class gl_GameManager : MonoBehaviour
 		}
 	}
 
-	private static form find(string name)
+	private static formInfo find(string name)
 	{
 		forms.RemoveAll(x => !x.go);
 		return forms.Find(x => x.name == name);
@@ -73,7 +73,7 @@ public class gl_GameManager : MonoBehaviour
 
 	private static void add(string name, GameObject go)
 	{
-		form f = new form();
+		formInfo f = new formInfo();
 		f.name = name;
 		f.go = go;
 		f.active = true;
@@ -86,7 +86,7 @@ public class gl_GameManager : MonoBehaviour
 	/// </summary>
 	public static void loadForm(string name)
 	{
-		form f = find(name);
+		formInfo f = find(name);
 		if (f != null)
 		{
 			f.active = true;
@@ -131,13 +131,13 @@ public class gl_GameManager : MonoBehaviour
 
 	public static GameObject getForm(string name)
 	{
-		form f = find(name);
+		formInfo f = find(name);
 		return f != null ? f.go : null;
 	}
 
 	public static void unloadForm(string name)
 	{
-		form f = find(name);
+		formInfo f = find(name);
 		if (f != null)
 		{
 			forms.Remove(f);
@@ -150,7 +150,7 @@ public class gl_GameManager : MonoBehaviour
 	/// </summary>
 	public static void deactivateForm(string name)
 	{
-		form f = find(name);
+		formInfo f = find(name);
 		if (f != null)
 		{
 			f.active = false;
@@ -175,7 +175,7 @@ public class gl_GameManager : MonoBehaviour
 
 	public static void renameForm(string oldName, string newName)
 	{
-		form f = find(oldName);
+		formInfo f = find(oldName);
 		if (f != null)
 		{
 			f.name = newName;
