@@ -51,7 +51,8 @@ public static class StartUpScene
 				sm.soundfx.Add(new soundfx_desc { sCategory = s, clips = new List<AudioClip> { new AudioClip(s.ToString(), 0.5f) } });
 			cv.viewTemplates = new List<_vBase> { sm };
 
-			child(root, "gameManager").AddComponent<gl_GameManager>();
+			// The main menu is kept by the scenes cache, so it is there at once when the boot asks for it.
+			child(root, "gameManager").AddComponent<gl_GameManager>().preCachedForms.Add("mainMenu");
 			child(root, "scenesCache").AddComponent<su_vScenesCache>();
 		});
 		return cv;

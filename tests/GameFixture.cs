@@ -42,7 +42,8 @@ public abstract class GameTest
 	public static void Until(Func<bool> condition, int max = 900, float dt = 1f / 60f)
 	{
 		for (int i = 0; i < max && !condition(); i++) Host.Frame(dt);
-		Assert.True(condition(), "condition not met; engine errors: " + string.Join("\n", Host.Errors));
+		Assert.True(condition(), "condition not met; loading " + StartUpScene.get<_dGlobalState>(Form("startUp").GetComponent<su_ContextView>()).loading
+			+ ", fades " + StartUpScene.get<_dGlobalState>(Form("startUp").GetComponent<su_ContextView>()).fadeInProgress + "; engine errors: " + string.Join("\n", Host.Errors));
 	}
 
 	/// <summary>A model or signal from the cross-context bindings (or the startUp context).</summary>
@@ -72,11 +73,18 @@ public abstract class GameTest
 	/// <summary>Closes every form but the main menu, as a fresh start of a test.</summary>
 	public void ToMainMenu()
 	{
+		Settle();
 		foreach (string f in forms) gl_GameManager.unloadForm(f);
 		Frames(2);
 		gl_GameManager.loadForm("mainMenu");
-		Until(() => Form("mainMenu") != null && Get<_dGlobalState>().loading == 0 && Get<_dGlobalState>().fadeInProgress == 0);
-		Frames(2);
+		Settle();
+	}
+
+	/// <summary>Runs frames until new forms have started and no load or fade runs.</summary>
+	public void Settle()
+	{
+		Frames(3);
+		Until(() => Get<_dGlobalState>().loading == 0 && Get<_dGlobalState>().fadeInProgress == 0);
 	}
 
 	/// <summary>Plays a level (or survival with -1) from the main menu until the start window is there.</summary>
@@ -87,11 +95,11 @@ public abstract class GameTest
 		else
 		{
 			Click("mainMenu", EEventType.MM_CMD_STARTGAME_INVOKE);
-			Until(() => Form("worldMap") != null && Get<_dGlobalState>().loading == 0);
-			Frames(2);
+			Until(() => Form("worldMap") != null);
+			Settle();
 			Get<wm_sPlayLevel>("worldMap").Dispatch(level, gl_GameManager.p_gameSettings.levels[level].sceneName);
 		}
-		Until(() => Form(level < 0 ? "startSurvivalWnd" : "startLevelWnd") != null && Get<_dGlobalState>().loading == 0);
-		Frames(2);
+		Until(() => Form(level < 0 ? "startSurvivalWnd" : "startLevelWnd") != null);
+		Settle();
 	}
 }

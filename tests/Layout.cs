@@ -12,10 +12,12 @@ public class Layout
 	public _ContextView cv;
 	public Dictionary<ELayerType, GameObject> layers = new Dictionary<ELayerType, GameObject>();
 
-	public static Layout Form<T>(string name) where T : _ContextView
+	/// <summary>A cached form's scene holds the form inactive under its root, for the scenes cache to keep.</summary>
+	public static Layout Form<T>(string name, bool cached = false) where T : _ContextView
 	{
 		Layout f = new Layout();
-		f.root = new GameObject(name);
+		f.root = cached ? Child(new GameObject(name), name) : new GameObject(name);
+		f.root.SetActive(!cached);
 		f.cv = f.root.AddComponent<T>();
 		f.cv.layersFolder = Child(f.root, "layers");
 		for (ELayerType t = ELayerType.Abstract; t < ELayerType.Total; t++)

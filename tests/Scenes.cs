@@ -29,7 +29,7 @@ public static class Scenes
 
 	static Layout Window<T>(string name, params EEventType[] buttons) where T : _ContextView
 	{
-		Layout f = Layout.Form<T>(name);
+		Layout f = Layout.Form<T>(name, name == "mainMenu");
 		foreach (EEventType e in buttons) f.Button(e);
 		return f;
 	}

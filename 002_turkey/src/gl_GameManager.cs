@@ -117,16 +117,17 @@ public class gl_GameManager : MonoBehaviour
 	}
 
 	/// <summary>
-	/// A loaded scene's root object is named like the scene; it becomes the form.
+	/// A loaded scene's root object is named like the scene; it becomes the form as soon as it is there.
 	/// </summary>
 	private static IEnumerator waitForScene(string name)
 	{
-		while (Application.isLoadingLevel)
+		GameObject go;
+		while ((go = GameObject.Find(name)) == null)
 		{
 			yield return null;
 		}
 		scenesLoading.Remove(name);
-		add(name, GameObject.Find(name));
+		add(name, go);
 	}
 
 	public static GameObject getForm(string name)
