@@ -5,9 +5,9 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-public class GameTests : GameTest
+public abstract class GamePlay : GameTest
 {
-	public GameTests(GameFixture game) : base(game) { }
+	protected GamePlay(GameFixture game) : base(game) { }
 
 	protected gm_dGameState state { get { return Get<gm_dGameState>(); } }
 	protected gm_dGameSettings settings { get { return Get<gm_dGameSettings>(); } }
@@ -69,6 +69,43 @@ public class GameTests : GameTest
 		return Form("game").GetComponentsInChildren<T>().FirstOrDefault(v => v.eType == e);
 	}
 
+	public static survival_desc Survival(int maxAlive, int delay, params object[] typeAndChance)
+	{
+		List<turkey_spawn_desc> types = new List<turkey_spawn_desc>();
+		for (int i = 0; i < typeAndChance.Length; i += 2)
+			types.Add(new turkey_spawn_desc { type = (ETurkeyType)typeAndChance[i], chance = (int)typeAndChance[i + 1] });
+		return new survival_desc { sceneName = "survival", livesCount = 10, availablePaths = new List<EEntityType> { EEntityType.gm_vPath1 },
+			timedTurkeys = new List<turkey_fly_desc>(), blocks = new List<survival_block_desc> {
+				new survival_block_desc { maxTurkeysCount = maxAlive, spawnDelay = delay, turkeys = types, debuffs = new List<EBuffType>() },
+				new survival_block_desc { startingScores = 100, maxTurkeysCount = 5, spawnDelay = delay, debuffs = new List<EBuffType>(),
+					turkeys = new List<turkey_spawn_desc> { new turkey_spawn_desc { type = ETurkeyType.Green, chance = 10000 } } } } };
+	}
+
+	/// <summary>Plays survival with the given description in place of the shipped one.</summary>
+	public void PlaySurvival(survival_desc sd, Action body)
+	{
+		_dSurvivalDescription d = Get<_dSurvivalDescription>();
+		survival_desc old = d.desc;
+		d.desc = sd;
+		try
+		{
+			Play(-1);
+			body();
+		}
+		finally { d.desc = old; }
+	}
+
+	public gm_vTurkey OnScreen(int index = 0)
+	{
+		Until(() => Turkeys().Count > index && Turkeys()[index].isOnScreen());
+		return Turkeys()[index];
+	}
+}
+
+public class GameTests : GamePlay
+{
+	public GameTests(GameFixture game) : base(game) { }
+
 	[Fact]
 	public void Start_of_a_level_fills_the_state_and_adds_the_entities()
 	{
@@ -129,32 +166,6 @@ public class GameTests : GameTest
 		Assert.Empty(Host.Errors);
 	}
 
-	public static survival_desc Survival(int maxAlive, int delay, params object[] typeAndChance)
-	{
-		List<turkey_spawn_desc> types = new List<turkey_spawn_desc>();
-		for (int i = 0; i < typeAndChance.Length; i += 2)
-			types.Add(new turkey_spawn_desc { type = (ETurkeyType)typeAndChance[i], chance = (int)typeAndChance[i + 1] });
-		return new survival_desc { sceneName = "survival", livesCount = 10, availablePaths = new List<EEntityType> { EEntityType.gm_vPath1 },
-			timedTurkeys = new List<turkey_fly_desc>(), blocks = new List<survival_block_desc> {
-				new survival_block_desc { maxTurkeysCount = maxAlive, spawnDelay = delay, turkeys = types, debuffs = new List<EBuffType>() },
-				new survival_block_desc { startingScores = 100, maxTurkeysCount = 5, spawnDelay = delay, debuffs = new List<EBuffType>(),
-					turkeys = new List<turkey_spawn_desc> { new turkey_spawn_desc { type = ETurkeyType.Green, chance = 10000 } } } } };
-	}
-
-	/// <summary>Plays survival with the given description in place of the shipped one.</summary>
-	public void PlaySurvival(survival_desc sd, Action body)
-	{
-		_dSurvivalDescription d = Get<_dSurvivalDescription>();
-		survival_desc old = d.desc;
-		d.desc = sd;
-		try
-		{
-			Play(-1);
-			body();
-		}
-		finally { d.desc = old; }
-	}
-
 	[Fact]
 	public void Survival_spawns_from_the_block_of_the_scores_up_to_its_maximum()
 	{
@@ -194,12 +205,6 @@ public class GameTests : GameTest
 			Assert.Equal(ts.Count - red, ts.Count(t => t.selfDesc.type == ETurkeyType.White));
 		});
 		Assert.Empty(Host.Errors);
-	}
-
-	public gm_vTurkey OnScreen(int index = 0)
-	{
-		Until(() => Turkeys().Count > index && Turkeys()[index].isOnScreen());
-		return Turkeys()[index];
 	}
 
 	[Fact]
