@@ -54,6 +54,7 @@ public static class StartUpScene
 			// The main menu is kept by the scenes cache, so it is there at once when the boot asks for it.
 			child(root, "gameManager").AddComponent<gl_GameManager>().preCachedForms.Add("mainMenu");
 			child(root, "scenesCache").AddComponent<su_vScenesCache>();
+			child(root, "googleAnalytics").AddComponent<GoogleAnalyticsV3>();
 		});
 		return cv;
 	}
