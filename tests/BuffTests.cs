@@ -188,7 +188,7 @@ public class BuffTests : GamePlay
 			Shoot(t.transform.position);
 			Assert.NotNull(Entity<gm_vExtinguisher>(EEntityType.gm_vExtinguisher));
 			Frames(125);
-			Assert.Equal(0, Form("game").GetComponentsInChildren<gm_vExtinguisher>().Length);
+			Assert.Empty(Form("game").GetComponentsInChildren<gm_vExtinguisher>());
 		});
 		survival_desc sd = Survival(1, 0, ETurkeyType.Gold, 10000);
 		sd.blocks[0].debuffChance = 100;

@@ -117,7 +117,7 @@ namespace UnityEngine
 			finally { suspended--; }
 			List<GameObject> made = objects.GetRange(first, objects.Count - first);
 			foreach (GameObject go in made.ToArray())
-				if (go.transform.parent == null) refreshActive(go);
+				if (go.transform.parent == null || !made.Contains(go.transform.parent.gameObject)) refreshActive(go);
 			return made;
 		}
 
