@@ -47,13 +47,13 @@ public abstract class GamePlay : GameTest
 		return ld;
 	}
 
-	/// <summary>Plays the body with level 0 of the settings replaced by ld.</summary>
-	public void WithLevel(level_desc ld, Action body)
+	/// <summary>Plays the body with a level of the settings replaced by ld.</summary>
+	public void WithLevel(level_desc ld, Action body, int index = 0)
 	{
-		level_desc old = gl_GameManager.p_gameSettings.levels[0];
-		gl_GameManager.p_gameSettings.levels[0] = ld;
+		level_desc old = gl_GameManager.p_gameSettings.levels[index];
+		gl_GameManager.p_gameSettings.levels[index] = ld;
 		try { body(); }
-		finally { gl_GameManager.p_gameSettings.levels[0] = old; }
+		finally { gl_GameManager.p_gameSettings.levels[index] = old; }
 	}
 
 	/// <summary>Opens the level (or survival, -1) and presses the start window's start button.</summary>

@@ -305,6 +305,23 @@ public class ScreenTests : GamePlay
 		Assert.Equal(1, profile.currentLevel);
 		profile.buffStates[0].charges = 0;
 		profile.levelStates[1].isAvailable = false;
+
+		// on the last level there is no next one; restart plays it again
+		WithLevel(Level(0, ETurkeyType.White), () =>
+		{
+			Play(16);
+			gm_vTurkey t = OnScreen();
+			Shoot(t.transform.position);
+			Shoot(t.transform.position);
+			Opens("wonLevelWnd");
+			Settle();
+			Assert.False(View<wlw_vNextLevel>("wonLevelWnd").btnNextLevel.interactable);
+			Click("wonLevelWnd", EEventType._RESTARTCURRENTLEVEL);
+			Opens("startLevelWnd");
+			Settle();
+			Assert.Equal(16, profile.currentLevel);
+			Assert.Null(Form("wonLevelWnd"));
+		}, 16);
 		Assert.Empty(Host.Errors);
 	}
 
