@@ -100,7 +100,7 @@ public class BuffTests : GamePlay
 	[Fact]
 	public void Freeze_slows_and_hurts_the_turkeys_on_screen_then_gives_their_speed_back()
 	{
-		WithCharges(0, 1, 0, () =>
+		WithCharges(0, 2, 0, () =>
 		{
 			WithLevel(Level(0, ETurkeyType.Red_3, 0, ETurkeyType.White, 30000, ETurkeyType.White), () =>
 			{
@@ -120,6 +120,9 @@ public class BuffTests : GamePlay
 				Assert.Equal(5, red.hitPoints);
 				Assert.Equal(240f, mover.speed);
 				Assert.False(Marked(red.freezeAttachPoint));
+				// a second freeze hurts the turkeys on screen once a shot, as the first did
+				Button(EBuffType.freeze).OnClick();
+				Assert.Equal(4, red.hitPoints);
 			});
 		});
 		Assert.Empty(Host.Errors);

@@ -57,6 +57,8 @@ namespace turkey {
 						vTurkey.removeSpeedMultiplier (bd.turkeySpeedMultiplier);
 						vTurkey.setFreeze (false);
 					}
+					// The command is pooled, so the next freeze starts from an empty list.
+					freezedTurkeys.Clear ();
 				}
 				deinit ();
 			}
