@@ -82,22 +82,11 @@ public class gl_GameManager : MonoBehaviour
 
 	/// <summary>
 	/// Takes the form from the scenes cache when it holds it, else loads its scene; getForm gives it
-	/// once it is there.
+	/// once it is there. A form already open stays as it is.
 	/// </summary>
 	public static void loadForm(string name)
 	{
-		formInfo f = find(name);
-		if (f != null)
-		{
-			f.active = true;
-			_ContextView cv = f.go.GetComponentInChildren<_ContextView>();
-			if (cv != null)
-			{
-				cv.show();
-			}
-			return;
-		}
-		if (scenesLoading.Contains(name))
+		if (find(name) != null || scenesLoading.Contains(name))
 		{
 			return;
 		}

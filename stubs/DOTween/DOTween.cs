@@ -11,7 +11,7 @@ namespace DG.Tweening
 	public delegate void DOSetter<T>(T value);
 	public delegate void TweenCallback();
 
-	public enum Ease { OutQuad, Linear, InSine, OutSine, InOutSine, InCubic }
+	public enum Ease { OutQuad, InSine, OutSine, InOutSine, InCubic }
 
 	public class Tween
 	{
@@ -25,7 +25,6 @@ namespace DG.Tweening
 		{
 			switch (ease)
 			{
-				case Ease.Linear: return t;
 				case Ease.InSine: return 1f - (float)Math.Cos(t * Math.PI / 2);
 				case Ease.OutSine: return (float)Math.Sin(t * Math.PI / 2);
 				case Ease.InOutSine: return -((float)Math.Cos(Math.PI * t) - 1f) / 2f;

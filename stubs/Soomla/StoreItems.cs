@@ -56,16 +56,16 @@ namespace Soomla.Store {
 
 	/// <summary>
 	/// A market product. There is no market here: the market fields are empty strings, and
-	/// MarketPriceMicros is the local price times 1,000,000. All are settable for tests.
+	/// MarketPriceMicros is the local price times 1,000,000.
 	/// </summary>
 	public class MarketItem {
 		public string ProductId { get; private set; }
 		public double Price { get; private set; }
-		public string MarketPriceAndCurrency { get; set; } = string.Empty;
-		public long MarketPriceMicros { get; set; }
-		public string MarketCurrencyCode { get; set; } = string.Empty;
-		public string MarketTitle { get; set; } = string.Empty;
-		public string MarketDescription { get; set; } = string.Empty;
+		public string MarketPriceAndCurrency { get; private set; } = string.Empty;
+		public long MarketPriceMicros { get; private set; }
+		public string MarketCurrencyCode { get; private set; } = string.Empty;
+		public string MarketTitle { get; private set; } = string.Empty;
+		public string MarketDescription { get; private set; } = string.Empty;
 
 		public MarketItem(string productId, double price) {
 			ProductId = productId;

@@ -29,7 +29,6 @@ namespace UnityEngine
 		{
 			GameObject go = new GameObject(src.name);
 			go.layer = src.layer;
-			go.tag = src.tag;
 			if (!src.activeSelf) go.SetActive(false);
 			Transform t = go.transform;
 			if (parent != null)

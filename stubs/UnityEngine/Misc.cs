@@ -133,9 +133,6 @@ namespace UnityEngine.Events
 
 namespace UnityEngine.SceneManagement
 {
-	/// <summary>Only the scene index Application.loadedLevel reports.</summary>
-	public static class SceneManager
-	{
-		public static int loadedSceneIndex { get { return Application.loadedLevel; } }
-	}
+	/// <summary>Marker: the game names this namespace in a using and takes nothing from it.</summary>
+	public static class SceneManager { }
 }

@@ -26,8 +26,6 @@ namespace UnityEngine
 
 		public static bool operator !=(Object a, Object b) { return !(a == b); }
 
-		public override string ToString() { return name; }
-
 		public static void Destroy(Object obj) { Host.destroyLater(obj, 0f); }
 		public static void Destroy(Object obj, float t) { Host.destroyLater(obj, t); }
 		public static void DestroyImmediate(Object obj) { Host.destroyNow(obj); }
@@ -52,7 +50,6 @@ namespace UnityEngine
 		bool selfActive = true;
 
 		public int layer;
-		public string tag = "Untagged";
 
 		public GameObject() : this("New Game Object") { }
 
@@ -146,7 +143,6 @@ namespace UnityEngine
 		public GameObject gameObject { get; internal set; }
 		public Transform transform { get { return gameObject.transform; } }
 		public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
-		public string tag { get { return gameObject.tag; } }
 
 		public T GetComponent<T>() { return gameObject.GetComponent<T>(); }
 		public T[] GetComponents<T>() { return gameObject.GetComponents<T>(); }

@@ -41,7 +41,6 @@ namespace UnityEngine.UI
 	public class Toggle : Selectable
 	{
 		public ToggleGroup group;
-		public bool isOn;
 	}
 
 	public class ToggleGroup : UIBehaviour { }

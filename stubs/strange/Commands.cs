@@ -15,13 +15,6 @@ namespace strange.framework.api
 
 namespace strange.extensions.command.api
 {
-	public interface ICommand
-	{
-		void Execute();
-		void Retain();
-		void Release();
-	}
-
 	public interface ICommandBinding : IBinding
 	{
 		ICommandBinding To<T>();
@@ -41,11 +34,9 @@ namespace strange.extensions.command.api
 
 namespace strange.extensions.command.impl
 {
-	public class Command : ICommand
+	public class Command
 	{
 		internal bool retained, running;
-
-		public bool retain { get { return retained; } }
 
 		public virtual void Execute() { }
 

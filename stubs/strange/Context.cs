@@ -26,19 +26,10 @@ namespace strange.extensions.context.api
 		void OnRemove();
 	}
 
-	public interface IContextView
-	{
-		IContext context { get; set; }
-	}
 }
 
 namespace strange.extensions.mediation.api
 {
-	public interface IView
-	{
-		bool registeredWithContext { get; set; }
-	}
-
 	public interface IMediationBinding : IBinding
 	{
 		IMediationBinding To<T>();
@@ -53,7 +44,7 @@ namespace strange.extensions.mediation.api
 namespace strange.extensions.mediation.impl
 {
 	/// <summary>Registers with the nearest context view above it on Awake, or on Start if there was none yet.</summary>
-	public class View : MonoBehaviour, IView
+	public class View : MonoBehaviour
 	{
 		internal MVCSContext context;
 
@@ -124,7 +115,7 @@ namespace strange.extensions.mediation.impl
 
 namespace strange.extensions.context.impl
 {
-	public class ContextView : MonoBehaviour, IContextView
+	public class ContextView : MonoBehaviour
 	{
 		public IContext context { get; set; }
 
