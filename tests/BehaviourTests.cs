@@ -79,6 +79,7 @@ public class BehaviourTests : GameTest
 		Assert.Equal(255, verts[0].color.r);
 		Assert.Equal(0, verts[2].color.r);
 		Assert.Equal(127, verts[1].color.r);
+		g.ModifyVertices(new List<UIVertex>());
 		g.enabled = false;
 		verts[0] = new UIVertex { position = Vector3.zero };
 		g.ModifyVertices(verts);

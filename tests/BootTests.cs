@@ -20,6 +20,7 @@ public class BootTests : GameTest
 		foreach (gl_Layer l in game.startUp.GetComponentsInChildren<gl_Layer>()) Assert.False(l.getCamera().enabled);
 		Assert.NotNull(game.startUp.GetComponentInChildren<su_vSoundManager>());
 		Assert.IsType<ut_Analytics>(Get<IAnalytics>());
+		Assert.Same(game.startUp.GetComponentInChildren<su_vScenesCache>(), Get<su_vScenesCache>());
 		Assert.Equal(3, Soomla.Store.StoreInfo.CurrencyPacks.Count);
 	}
 

@@ -35,7 +35,14 @@ public class BuffTests : GamePlay
 			Assert.Equal("1", Button(EBuffType.drone).chargesCount.text);
 			Assert.Null(Button(EBuffType.freeze));
 			charges(EBuffType.freeze).charges = 4;
+			// the weapon buttons keep their place in a scaled, moved grid
+			Transform gun = Entity<gm_vWeaponButton>(EEntityType.gm_vWeaponButton_Gun).transform;
+			Vector3 at = gun.localPosition;
+			gun.parent.localScale = new Vector3(2, 2, 1);
+			gun.parent.localPosition = new Vector3(100, 50, 0);
 			Get<gm_sUpdateWeaponAndBuffs>().Dispatch();
+			Assert.Equal(Vector3.one, gun.localScale);
+			Assert.Equal(at, gun.localPosition);
 			Transform grid = Button(EBuffType.poison).transform.parent;
 			Assert.Equal(new[] { EBuffType.poison, EBuffType.freeze, EBuffType.drone }, grid.GetComponentsInChildren<gm_vBuffButton>().Select(b => b.buffType));
 			Assert.Equal("4", Button(EBuffType.freeze).chargesCount.text);

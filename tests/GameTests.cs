@@ -306,7 +306,7 @@ public class GameTests : GamePlay
 				gun.bulletsInClip = 1;
 				Get<gm_sReloadWeapon>("game").Dispatch();
 				Frames(65);
-				Assert.Equal(2, gun.bulletsInClip);
+				Assert.Equal(3, gun.bulletsInClip);
 				Assert.Equal(0, gun.totalBulletsCount);
 
 				Entity<gm_vWeaponButton>(EEntityType.gm_vWeaponButton_Cannon).OnClick();
@@ -316,7 +316,7 @@ public class GameTests : GamePlay
 				Assert.Equal(2, choices.Length);
 				choices[0].OnClick();
 				Assert.Same(gun, weapons.currentWeapon);
-				Assert.Equal("2", indicator.bulletsInClip.text);
+				Assert.Equal("3", indicator.bulletsInClip.text);
 				Assert.Equal("0", indicator.totalBulletsAmount.text);
 			});
 		}

@@ -23,6 +23,13 @@ public class ScreenTests : GamePlay
 		Until(() => Music() == "mm_Music");
 		Assert.True(Contains("Screen:Opened:mainMenu"));
 		Assert.Equal(0f, View<_vImage>("mainMenu").GetComponentInChildren<Image>().color.a);
+		// a fader without fade-in clears the screen at once and leaves no fade counted
+		_vFader cached = GameObject.Find("cacheRoot").GetComponentInChildren<_vFader>(true);
+		cached.doFadeIn = false;
+		gl_GameManager.unloadForm("mainMenu");
+		try { ToMainMenu(); }
+		finally { cached.doFadeIn = true; }
+		Assert.Equal(0f, View<_vImage>("mainMenu").GetComponentInChildren<Image>().color.a);
 
 		var buttons = new[] { (EEventType.MM_CMD_STARTGAME_INVOKE, "worldMap"), (EEventType.MM_CMD_SETTINGS, "settings"),
 			(EEventType.MM_OPENGAMESHOP, "gameShopWnd"), (EEventType._OPENGAMECURRENCYSHOP, "buyGameCurrencyWnd") };

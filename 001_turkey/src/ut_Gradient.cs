@@ -27,7 +27,7 @@ public class ut_Gradient : BaseVertexEffect
 
 	public override void ModifyVertices(List<UIVertex> _vertexList)
 	{
-		if (!IsActive())
+		if (!IsActive() || _vertexList.Count == 0)
 		{
 			return;
 		}

@@ -55,9 +55,13 @@ public class _mFader : _mBase
 	{
 		// Waits one frame before the first fade so the view and fader image are ready.
 		yield return null;
-		// When doFadeIn is off, the screen is cleared at once with a zero-length fade.
+		// When doFadeIn is off, the screen is cleared at once with a zero-length fade, counted like
+		// any other.
 		if(!view.p_doFadeIn)
+		{
+			dGlobalState.fadeInProgress++;
 			view.fade(0f, 0f);
+		}
 	}
 	
 }

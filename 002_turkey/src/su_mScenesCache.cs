@@ -16,7 +16,7 @@ public class su_mScenesCache : _mBase {
 		view.init();
 		// Binds this instance, so other classes can have su_vScenesCache injected and call
 		// getScene.
-		injectionBinder.Bind<su_vScenesCache>().To( view );
+		injectionBinder.Bind<su_vScenesCache>().ToValue( view );
 	}
 
 

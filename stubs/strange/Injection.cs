@@ -29,7 +29,6 @@ namespace strange.extensions.injector.api
 	public interface IInjectionBinding
 	{
 		IInjectionBinding To<T>();
-		IInjectionBinding To(object value);
 		IInjectionBinding ToValue(object value);
 		IInjectionBinding ToSingleton();
 		IInjectionBinding ToName(object name);
@@ -63,7 +62,6 @@ namespace strange.extensions.injector.impl
 		}
 
 		public IInjectionBinding To<T>() { concrete = typeof(T); return this; }
-		public IInjectionBinding To(object v) { return ToValue(v); }
 		public IInjectionBinding ToValue(object v) { value = v; hasValue = true; return this; }
 		public IInjectionBinding ToSingleton() { singleton = true; return this; }
 

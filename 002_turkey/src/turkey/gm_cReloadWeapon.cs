@@ -66,9 +66,8 @@ namespace turkey
                     }
                     else
                     {
-                        // Too few spare bullets: with 3 in the clip and 2 spare, the clip is set
-                        // to 2, not 5.
-                        ws.bulletsInClip = ws.totalBulletsCount;
+                        // Too few spare bullets: with 3 in the clip and 2 spare, the clip gets 5.
+                        ws.bulletsInClip += ws.totalBulletsCount;
                         ws.totalBulletsCount = 0;
                     }
 

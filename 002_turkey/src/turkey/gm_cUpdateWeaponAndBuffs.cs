@@ -97,7 +97,7 @@ namespace turkey {
 					if( entity != null ) {
 						entities.Add( entity );
 						grid = entity.transform.parent;
-						entity.transform.SetParent( null );
+						entity.transform.SetParent( null, false );
 					}
 				}
 			}

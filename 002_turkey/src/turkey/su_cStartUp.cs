@@ -37,7 +37,7 @@ namespace turkey
 		{
 			// Analytics is bound across contexts before anything else so that later contexts can
 			// inject it.
-			injectionBinder.Bind<IAnalytics>().To(new ut_Analytics(dProfile)).CrossContext();
+			injectionBinder.Bind<IAnalytics>().ToValue(new ut_Analytics(dProfile)).CrossContext();
 
 			// Wait until gl_GameManager has finished loading down the game settings
 			while (!gl_GameManager.p_instance.loadedSettings)
