@@ -34,6 +34,7 @@ public class gm_mWeaponIndicator : _mBase
 
     public override void OnRemove()
     {
+        view.sWeaponSelected.RemoveListener(weaponSelected);
         sBulletsCountChanged.RemoveListener(bulletsCountChanged);
     }
 

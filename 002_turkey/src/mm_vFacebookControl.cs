@@ -60,13 +60,14 @@ public class mm_vFacebookControl : _vBase {
 			btnLike.interactable = false;
 		}
 		
-		// Applied whether logged in or not. Exactly one of txtLike and txtLiked ends up active.
+		// Applied whether logged in or not. Exactly one of txtLike and txtLiked ends up active;
+		// like can be pressed only when logged in.
 		if( liked ) {
 			btnLike.interactable = false;
 			txtLiked.SetActive( true );
 			txtLike.SetActive( false );
 		} else {
-			btnLike.interactable = true;
+			btnLike.interactable = loggedIn;
 			txtLiked.SetActive( false );
 			txtLike.SetActive( true );
 		}

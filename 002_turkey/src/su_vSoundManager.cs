@@ -71,9 +71,9 @@ public class su_vSoundManager : _vBase
 		}
 		fadeInInProgress = true;
 		
-		// getMusicClip is random, so with several clips this test can differ even for the playing
-		// category, and the track then restarts.
-		if (!musicSrc.source.isPlaying || musicSrc.source.clip != getMusicClip(mType))
+		// A clip of the requested category that is already playing goes on.
+		music_desc mDesc = music.Find(x=>x.mCategory == mType);
+		if (!musicSrc.source.isPlaying || mDesc == null || !mDesc.clips.Contains(musicSrc.source.clip))
 		{
 
 			if (musicSrc.source.isPlaying && musicSrc.source.volume > 0.0f)

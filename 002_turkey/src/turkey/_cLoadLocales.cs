@@ -148,6 +148,7 @@ namespace turkey
 				var fn = dProfile.fontsFile.Split(new char[]{'.'})[0];
 				var ta = Resources.Load(fn) as TextAsset;
 				parseFonts(ta.bytes);
+				locs.Dispose();
 			}
 
 			path = dProfile.localesUrl + dProfile.localesFile;
@@ -179,6 +180,7 @@ namespace turkey
 				var fn = dProfile.localesFile.Split(new char[]{'.'})[0];
 				var ta = Resources.Load(fn) as TextAsset;
 				parseLocales(ta.bytes);
+				locs.Dispose();
 			}
 			// The command is released only after both files have been handled.
 			this.Release();
