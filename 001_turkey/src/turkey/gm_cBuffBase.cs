@@ -100,8 +100,8 @@ namespace turkey {
 		protected bool useCharge(float duration) {
 			if (bs.charges > 0) {
 				bs.charges--;
-				var rrr = dProfile.buffStates.Find(x => x.type == bs.desc.type);
-				rrr.charges--;
+				var profileBuffState = dProfile.buffStates.Find(x => x.type == bs.desc.type);
+				profileBuffState.charges--;
 				sBuffChargesChanged.Dispatch(type, bs.charges);
 				sBuffActivated.Dispatch(type, duration);
 				// Analytics events are tagged with the level number in level mode and with

@@ -45,9 +45,9 @@ namespace turkey
 
 				weapon_desc wd = dWeapons.currentWeapon.desc;
 
-				int ms = dWeapons.currentWeapon.level;
+				int level = dWeapons.currentWeapon.level;
 
-				int damage = wd.upgrades[ms].damage;
+				int damage = wd.upgrades[level].damage;
 
 				int hitpoints = 0;
 
