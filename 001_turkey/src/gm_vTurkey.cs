@@ -222,10 +222,10 @@ public class gm_vTurkey : _vBase, I_gm_vTurkey {
 	private void fillAnimations() {
 		turkeyAnimations = new List<List<string>>();
 		turkeyAlphaAnimations = new List<List<string>> ();
-		for(ETurkeyAnimation ta = (ETurkeyAnimation)0; ta != ETurkeyAnimation.total; ++ta) {
+		for(ETurkeyAnimation ta = ETurkeyAnimation.undefined; ta != ETurkeyAnimation.total; ++ta) {
 			List<string> curTAList = new List<string>();
 			List<string> curTAAlphaList = new List<string>();
-			for(ETurkeyType tt = (ETurkeyType)0; tt != ETurkeyType._total; ++tt) {
+			for(ETurkeyType tt = ETurkeyType._undefined; tt != ETurkeyType._total; ++tt) {
 				curTAList.Add(getTurkeyAnimation(tt, ta, false));
 				curTAAlphaList.Add(getTurkeyAnimation(tt, ta, true));
 			}

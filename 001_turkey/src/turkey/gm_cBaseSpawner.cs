@@ -30,8 +30,7 @@ namespace turkey {
 		public void spawnTurkey(List<EBuffType> debuffs, int debuffChance, ETurkeyType tt, float speedMultiplier, bool timedTurkey=true) {
 			var vTurkey = context.AddEntity<gm_vTurkey>(EEntityType.gm_vTurkey);
 			vTurkey.turkeys = dGameSettings.turkeys;
-			ETurkeyType tType = tt;
-			var desc = dGameSettings.turkeys.Find(x => x.type==tType);
+			var desc = dGameSettings.turkeys.Find(x => x.type==tt);
 			gm_vCarryableBuff carryableBuff = null;
 			// A debuff is carried only by turkeys that are not score multipliers, except in
 			// survival mode, where any type may carry one.
@@ -44,7 +43,7 @@ namespace turkey {
 					carryableBuff = context.AddEntity<gm_vCarryableBuff>(bd.carryableEntityType);
 				}
 			}
-			vTurkey.setTurkeyType(tType, dGameSettings.colanderHPs, dGameSettings.bucketHPs, dGameSettings.auraHPs, carryableBuff, dGameSettings.sd!=null);
+			vTurkey.setTurkeyType(tt, dGameSettings.colanderHPs, dGameSettings.bucketHPs, dGameSettings.auraHPs, carryableBuff, dGameSettings.sd!=null);
 			// Speed is the base speed plus the reactive addition, scaled and truncated to int: (40
 			// + 10) * 1.5 gives 75.
 			vTurkey.setToPath(Random.Range(0, vTurkey.pathsManager.availablePaths.Count), (int)((desc.speed + (desc.reactivePropulsion ? dGameSettings.reactiveSpeedAddition : 0)) * speedMultiplier));

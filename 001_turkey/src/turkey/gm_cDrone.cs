@@ -17,10 +17,10 @@ namespace turkey {
 			if (bs.shotsLeft == 0) {
 				init (EBuffType.drone, onTurkeyCreated, onTurkeyDestroyed);
 			
-				float delayBetweenShots = ((float)bd.delayBetweenShots / 1000f);
+				float delayBetweenShots = bd.delayBetweenShots / 1000f;
 				// The reported duration covers the gaps between shots: 5 shots at 200 ms give 0.8
 				// s.
-				if (useCharge (((float)bd.shotsCount - 1f) * delayBetweenShots)) {
+				if (useCharge ((bd.shotsCount - 1f) * delayBetweenShots)) {
 					var vDrone = context.AddEntity<gm_vDrone> (EEntityType.gm_vDrone);
 
 					bs.shotsLeft = bd.shotsCount;

@@ -17,7 +17,7 @@ namespace turkey {
 			
 			// For this buff, delayBetweenShots is the lifetime of the extinguisher entity in
 			// milliseconds.
-			yield return coManager.StartCoroutine (delay ((float)bd.delayBetweenShots / 1000f));
+			yield return coManager.StartCoroutine (delay (bd.delayBetweenShots / 1000f));
 			GameObject.Destroy (vExtinguisher.gameObject);
 
 			deinit ();

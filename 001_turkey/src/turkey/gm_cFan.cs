@@ -18,7 +18,7 @@ namespace turkey {
 			}
 
 			// delayBetweenShots is used here as the effect's duration in milliseconds.
-			yield return coManager.StartCoroutine (delay ((float)bd.delayBetweenShots / 1000f));
+			yield return coManager.StartCoroutine (delay (bd.delayBetweenShots / 1000f));
 
 			// Removes the same addition and multiplier that were applied, so each turkey's speed
 			// goes back to its previous value.

@@ -18,8 +18,8 @@ namespace turkey {
 			if (bs.shotsLeft == 0) {
 				init (EBuffType.freeze, onTurkeyCreated, onTurkeyDestroyed);
 
-				float delayBetweenShots = ((float)bd.delayBetweenShots / 1000f);
-				if (useCharge (((float)bd.shotsCount - 1f) * delayBetweenShots)) {
+				float delayBetweenShots = bd.delayBetweenShots / 1000f;
+				if (useCharge ((bd.shotsCount - 1f) * delayBetweenShots)) {
 					init (EBuffType.freeze, onTurkeyCreated, onTurkeyDestroyed);
 					foreach (gm_vTurkey vTurkey in turkeys) {
 						if (vTurkey.isOnScreen ()) {

@@ -13,8 +13,8 @@ namespace turkey {
 			if (bs.shotsLeft == 0) {
 				init (EBuffType.poison, onTurkeyCreated, onTurkeyDestroyed);
 
-				float delayBetweenShots = ((float)bd.delayBetweenShots / 1000f);
-				if (useCharge (((float)bd.shotsCount - 1f) * delayBetweenShots)) {
+				float delayBetweenShots = bd.delayBetweenShots / 1000f;
+				if (useCharge ((bd.shotsCount - 1f) * delayBetweenShots)) {
 					// Every turkey is marked poisoned, but damage each tick reaches only those on
 					// screen.
 					foreach (gm_vTurkey turkey in turkeys) {

@@ -8,8 +8,7 @@ namespace turkey
 		{
 			base.Awake ();
 			context=new su_Context(this);
-			GameObject go=this.gameObject;
-			go.AddComponent<su_vGameLoop>();
+			gameObject.AddComponent<su_vGameLoop>();
 
 			// Caps the frame rate at sixty frames per second.
 			Application.targetFrameRate = 60;
