@@ -75,7 +75,7 @@ public class su_cSoomlaProfileHandler : _cRetainableBase {
 		// Auto-logins on startup are neither rewarded nor tracked. Only user-initiated logins give
 		// 250 eggs.
 		if(!autoLogin) {
-			analytics.SendDesignEvent("FB:Login:Finished");
+			analytics.SendDesignEvent(EAnalyticsIDs.FBLoginFinished);
 			dProfile.eggsCount += 250;
 
 		}
@@ -88,20 +88,20 @@ public class su_cSoomlaProfileHandler : _cRetainableBase {
 
 	private void onLoginFailed(Provider provider, string errorMessage, bool autoLogin, string ProfilePayload) {
 		if(!autoLogin) {
-			analytics.SendDesignEvent("FB:Login:Failed");
+			analytics.SendDesignEvent(EAnalyticsIDs.FBLoginFailed);
 			analytics.LogError(EAnalyticsErrorSeverity.Critical, "FBLoginFailed: " + errorMessage);
 		}
 	}
 
 	private void onLoginCancelled(Provider provider, bool autoLogin, string ProfilePayload) {
 		if(!autoLogin) {
-			analytics.SendDesignEvent("FB:Login:Cancelled");
+			analytics.SendDesignEvent(EAnalyticsIDs.FBLoginCancelled);
 		}
 	}
 
 	private void onLoginStarted(Provider provider, bool autoLogin, string ProfilePayload) {
 		if(!autoLogin) {
-			analytics.SendDesignEvent("FB:Login:Started");
+			analytics.SendDesignEvent(EAnalyticsIDs.FBLoginStarted);
 		}
 	}
 

@@ -23,13 +23,13 @@ public class ut_GameAnalytics:IAnalytics
 	
 	public void LogScreen(string title)
 	{
-		GameAnalyticsSDK.GA_Design.NewEvent("Screen:Opened:"+title);
+		GameAnalyticsSDK.GA_Design.NewEvent(EAnalyticsIDs.ScreenOpened+title);
 
 		// A Visited event is sent only for titles not yet in the profile's visited list; Opened is
 		// sent every time.
 		if (!dProfile.visitedScreens.Contains(title))
 		{
-			GameAnalyticsSDK.GA_Design.NewEvent("Screen:Visited:"+title);
+			GameAnalyticsSDK.GA_Design.NewEvent(EAnalyticsIDs.ScreenVisited+title);
 		}
 	}
 
