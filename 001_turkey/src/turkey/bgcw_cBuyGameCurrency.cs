@@ -7,7 +7,7 @@ namespace turkey{
 	public class bgcw_cBuyGameCurrency : _cBase{
 
 		[Inject]
-		public ECurrencyPack packType{get;set;}
+		public ECurrencyPack packNumber{get;set;}
 
 		[Inject]
 		public _dCurrencyPackDescriptions dCurrencyPackDescriptions{get;set;}
@@ -21,7 +21,7 @@ namespace turkey{
 			if(!dProfile.realPurchaseInProgress){
 				dProfile.realPurchaseInProgress = true;
 
-				currency_pack_desc cpd = dCurrencyPackDescriptions.packs.Find(x => (x.packType == packType));
+				currency_pack_desc cpd = dCurrencyPackDescriptions.packs.Find(x => (x.packType == packNumber));
 				// The store item is matched by the pack description's ProductId.
 				VirtualCurrencyPack vcp = StoreInfo.CurrencyPacks.Find((x) => (x.ItemId.Equals(cpd.ProductId)) );
 				ut_Logger.Log("Sending to google buy: " + vcp.ItemId + "; from PurchaseType = " + ((PurchaseWithMarket)vcp.PurchaseType).MarketItem.ProductId);
