@@ -86,11 +86,11 @@ public class EAnalyticsIDs {
 	/// bound. Example: 40 and 60 give buckets 0 and 50, so it returns 50.
 	/// </summary>
 	public static int getSurvivalScoreIntervalChanged( int score0, int score1 ) {
-		int str0 = getSurvivalScoreInterval( score0 );
-		int str1 = getSurvivalScoreInterval( score1 );
-		if( str0 == str1  )
+		int interval0 = getSurvivalScoreInterval( score0 );
+		int interval1 = getSurvivalScoreInterval( score1 );
+		if( interval0 == interval1  )
 			return -1; 
-		return Mathf.Max( str0, str1 );
+		return Mathf.Max( interval0, interval1 );
     }
 	
 	/// <summary>

@@ -258,9 +258,9 @@ public abstract class _Context : MVCSContext, _IContext
         base.OnRemove();
     }
 
-    public void sendKeyPressed(KeyCode kk)
+    public void sendKeyPressed(KeyCode key)
     {
-        injectionBinder.GetInstance<_sKeyPressed>().Dispatch(kk);
+        injectionBinder.GetInstance<_sKeyPressed>().Dispatch(key);
     }
     
     /// <summary>

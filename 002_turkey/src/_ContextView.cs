@@ -43,21 +43,21 @@ public abstract class _ContextView : ContextView
 		}
 		
 		// init layers from the folder
-		foreach (Transform tt in layersFolder.transform)
+		foreach (Transform child in layersFolder.transform)
 		{
-			// Every child of layersFolder must carry a gl_Layer, or ll is null and the next line
+			// Every child of layersFolder must carry a gl_Layer, or layer is null and the next line
 			// throws.
-			gl_Layer ll = tt.GetComponent<gl_Layer>();
-			layers[(int)ll.layerType] = ll;
+			gl_Layer layer = child.GetComponent<gl_Layer>();
+			layers[(int)layer.layerType] = layer;
 		}
 
 
 		// change the depth for all the layers
-		foreach (gl_Layer ll in layers)
+		foreach (gl_Layer layer in layers)
 		{
-			if (ll != null)
+			if (layer != null)
 			{
-				ll.setDepthModifier(depthModifier);
+				layer.setDepthModifier(depthModifier);
 			}
 		}
 	}
@@ -78,23 +78,23 @@ public abstract class _ContextView : ContextView
 	
 	public void show()
 	{
-		foreach (gl_Layer ll in layers)
+		foreach (gl_Layer layer in layers)
 		{
-			if (ll != null)
+			if (layer != null)
 			{
-				ll.showLayer();
+				layer.showLayer();
 			}
 		}
 	}
 	
 	public void hide()
 	{
-		foreach (gl_Layer ll in layers)
+		foreach (gl_Layer layer in layers)
 		{
 			// Layers marked protectedFromHiding stay visible.
-			if ((ll != null)&&(ll.protectedFromHiding == false))
+			if ((layer != null)&&(layer.protectedFromHiding == false))
 			{
-				ll.hideLayer();
+				layer.hideLayer();
 			}
 		}
 	}
@@ -126,7 +126,7 @@ public abstract class _ContextView : ContextView
 		base.OnDestroy();
 	}
 
-	public void sendKeyPressed(KeyCode kk)	{ ((_Context)context).sendKeyPressed(kk); }	
+	public void sendKeyPressed(KeyCode key)	{ ((_Context)context).sendKeyPressed(key); }	
 	public void sendGuiFadeTo(float targetVal) { ((_Context)context).sendGuiFadeTo(targetVal); }
 	public void sendCloseWindow()  { ((_Context)context).sendCloseWindow(); }
 }

@@ -16,7 +16,7 @@ public class gm_mTimeIndicator : _mBase
     {
         view.init();
 
-        sTurkeyDestroyed.AddListener(turkeyBecomesVisible);
+        sTurkeyDestroyed.AddListener(turkeyDestroyed);
 
         // Start from the full turkey list of the level; this needs dGameSettings.ld to be set.
         view.setCount(dGameSettings.ld.turkeys.Count);
@@ -24,7 +24,7 @@ public class gm_mTimeIndicator : _mBase
 
     public override void OnRemove()
     {
-        sTurkeyDestroyed.RemoveListener(turkeyBecomesVisible);
+        sTurkeyDestroyed.RemoveListener(turkeyDestroyed);
     }
 
     #endregion
@@ -33,7 +33,7 @@ public class gm_mTimeIndicator : _mBase
 
     #region methods
 
-    private void turkeyBecomesVisible(I_gm_vTurkey turkey)
+    private void turkeyDestroyed(I_gm_vTurkey turkey)
     {
         view.decreaseTurkeysCount();
     }

@@ -28,22 +28,22 @@ public class su_vScenesCache : _vBase
 
 	IEnumerator load()
 	{
-		GameObject sr = null;
+		GameObject sceneRoot = null;
 
 		cacheRoot = new GameObject("cacheRoot");
 
-		List<string> stc = new List<string>();
+		List<string> scenesToCache = new List<string>();
 
-		stc.AddRange( gl_GameManager.p_instance.preCachedForms );
-		stc.AddRange( gl_GameManager.p_instance.preInitializedForms );
+		scenesToCache.AddRange( gl_GameManager.p_instance.preCachedForms );
+		scenesToCache.AddRange( gl_GameManager.p_instance.preInitializedForms );
 
 		// One form at a time: the next load starts only after the previous one is in cachedLevels.
 		// Names must be unique across both lists, or the second Add throws.
-		foreach( string sn in stc )
+		foreach( string sceneName in scenesToCache )
 		{
-			StartCoroutine( loadLevel( sn ) );
+			StartCoroutine( loadLevel( sceneName ) );
 
-			while( !cachedLevels.TryGetValue( sn, out sr ) )
+			while( !cachedLevels.TryGetValue( sceneName, out sceneRoot ) )
 			{
 				yield return null;
 			}
@@ -82,25 +82,25 @@ public class su_vScenesCache : _vBase
 
 		if( cachedLevels.TryGetValue( name, out go ) )
 		{
-			GameObject p_go = go;
+			GameObject scene = go;
 	
 			// Pre-cached forms return a fresh clone each call, and the cached copy stays as the
 			// template.
 			if( !gl_GameManager.p_instance.preInitializedForms.Contains( name ) )	
 			{
-				p_go = (GameObject)GameObject.Instantiate( go );
+				scene = (GameObject)GameObject.Instantiate( go );
 			}
 			else
 			{
 				// Pre-initialized forms are handed out once. After removal, later calls for that
 				// name return null.
 				cachedLevels.Remove( name );
-				p_go.transform.SetParent( null );
+				scene.transform.SetParent( null );
 			}
 			
-			p_go.SetActive( true );
+			scene.SetActive( true );
 
-			return p_go;
+			return scene;
 		}
 		
 		// Also returned while a form is still loading.

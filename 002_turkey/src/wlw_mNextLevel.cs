@@ -17,7 +17,7 @@ public class wlw_mNextLevel : _mBase
 	{
 		base.OnRegister();
 		
-		view.sClicked.AddListener(sClicked);
+		view.sClicked.AddListener(onViewClicked);
 
 		// For example, with 10 levels, current level 9 gives 10 >= 10, so the button is disabled.
 		if ( dProfile.currentLevel + 1 >= dLevelDescriptions.levels.Count )
@@ -34,10 +34,10 @@ public class wlw_mNextLevel : _mBase
 	{			
 		base.OnRemove();
 		
-		view.sClicked.RemoveListener(sClicked);
+		view.sClicked.RemoveListener(onViewClicked);
 	}
 	
-	private void sClicked()
+	private void onViewClicked()
 	{
 		sPlayNextLevel.Dispatch();
 	}	

@@ -15,15 +15,15 @@ public class wm_mLevelButton : _mBase
 	{					
 		view.init();
 		view.buttonClicked.AddListener(onViewClicked);
-		sDestroyLevelButtons.AddListener(ChangePage);
+		sDestroyLevelButtons.AddListener(onDestroyLevelButtons);
 	}
 
 	public override void OnRemove()
 	{	
-		sDestroyLevelButtons.RemoveListener(ChangePage);
+		sDestroyLevelButtons.RemoveListener(onDestroyLevelButtons);
 	}	
 
-	private void ChangePage()
+	private void onDestroyLevelButtons()
 	{	
 		// Destroying the object triggers OnRemove, which removes this listener.
 		Destroy(gameObject);

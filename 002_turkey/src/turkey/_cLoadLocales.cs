@@ -32,11 +32,11 @@ namespace turkey
 		}
 		#endregion Routines
 		
-		private List<List<string>> makeDataGrid(byte[] ms)
+		private List<List<string>> makeDataGrid(byte[] bytes)
 		{
 			var dataGrid = new List<List<string>>();
-			string text1 = enc.GetString(ms);
-			var reader = new StringReader(text1);
+			string text = enc.GetString(bytes);
+			var reader = new StringReader(text);
 			while (true)
 			{
 				var line = reader.ReadLine();
@@ -57,7 +57,7 @@ namespace turkey
 		
 		private System.Collections.Generic.Dictionary<string , string[]> parseData(List<List<string>> dataGrid)
 		{
-			var langss = new List<ELocale>();
+			var locales = new List<ELocale>();
 			System.Collections.Generic.Dictionary<string , string[]> dict = new System.Collections.Generic.Dictionary<string , string[]>();
 
 			// Row 0 is the header: column 0 is the key column and the rest are ELocale names;
@@ -66,7 +66,7 @@ namespace turkey
 			{
 				var ls = dataGrid[0][i];
 				ELocale l = (ELocale)System.Enum.Parse( typeof(ELocale), ls);
-				langss.Add(l);
+				locales.Add(l);
 			}
 			
 			for (int j = 1; j < dataGrid.Count; j++)
@@ -82,7 +82,7 @@ namespace turkey
 						string[] value = new string[2];
 						for (int i = 1; i < dataGrid[j].Count; i++)
 						{
-							value[(int)langss[i-1]] = dataGrid[j][i];
+							value[(int)locales[i-1]] = dataGrid[j][i];
 						}
 						// Add throws on a duplicate key, so each key may appear once.
 						dict.Add(key, value);
@@ -93,9 +93,9 @@ namespace turkey
 			return dict;
 		}
 		
-		private void parseLocales(byte[] ms)
+		private void parseLocales(byte[] bytes)
 		{
-			List<List<string>> dataGrid = makeDataGrid(ms);
+			List<List<string>> dataGrid = makeDataGrid(bytes);
 			System.Collections.Generic.Dictionary<string , string[]> dict = parseData(dataGrid);			
 			dLocalizer.setData(dict);
 			// The default locale is applied and the change signal sent only after the data is set.
@@ -103,9 +103,9 @@ namespace turkey
 			sLocaleChanged.Dispatch();
 		}
 		
-		private void parseFonts(byte[] ms)
+		private void parseFonts(byte[] bytes)
 		{
-			List<List<string>> dataGrid = makeDataGrid(ms);
+			List<List<string>> dataGrid = makeDataGrid(bytes);
 			System.Collections.Generic.Dictionary<string , string[]> dict =	parseData(dataGrid);			
 			dLocalizer.setFonts(dict);
 		}

@@ -7,14 +7,14 @@ namespace turkey {
 	public class _cKeyPressed : _cBase {
 
 		[Inject]
-		public KeyCode kk { get; set; }
+		public KeyCode key { get; set; }
 
 		[Inject]
 		public _sCloseWindow sCloseWindow { get; set; }
 
 		public override void Execute() {
 
-			if (kk == KeyCode.Escape) {
+			if (key == KeyCode.Escape) {
 
 				sCloseWindow.Dispatch();
 			}
@@ -27,14 +27,14 @@ namespace turkey {
 	public class gm_cKeyPressed : _cBase {
 
 		[Inject]
-		public KeyCode kk { get; set; }
+		public KeyCode key { get; set; }
 
 		[Inject]
 		public gm_sOpenGamePauseWnd sOpenGamePauseWnd { get; set; }
 
 		public override void Execute() {
 
-			if (kk == KeyCode.Escape) {
+			if (key == KeyCode.Escape) {
 				
 				sOpenGamePauseWnd.Dispatch();
 			}
@@ -47,14 +47,14 @@ namespace turkey {
 	public class slw_cKeyPressed : _cBase {
 
 		[Inject]
-		public KeyCode kk { get; set; }
+		public KeyCode key { get; set; }
 
 		[Inject]
 		public gm_sMainMenuButtonClicked sMainMenuButtonClicked { get; set; }
 
 		public override void Execute() {
 
-			if (kk == KeyCode.Escape) {
+			if (key == KeyCode.Escape) {
 				
 				sMainMenuButtonClicked.Dispatch();
 			}
@@ -67,7 +67,7 @@ namespace turkey {
 	public class blw_cKeyPressed : _cBase {
 
 		[Inject]
-		public KeyCode kk { get; set; }
+		public KeyCode key { get; set; }
 
 		[Inject]
 		public gm_sMainMenuButtonClicked sMainMenuButtonClicked { get; set; }

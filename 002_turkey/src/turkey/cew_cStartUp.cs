@@ -12,7 +12,7 @@ namespace turkey
 		/// </summary>
 		public override void Execute()
 		{
-			ut_Logger.Log("wlw_cStartUp");
+			ut_Logger.Log("cew_cStartUp");
 			
 			// pause the game while the window is open
 			sPauseGame.Dispatch();

@@ -17,7 +17,7 @@ namespace turkey
 		[Inject] public _sEggsCountChanged sEggsCountChanged {get;set;}
 		
 		[Inject] public IAnalytics analytics { get; set; }
-		[Inject] public gm_dGameSettings dGameSetings { get; set; }
+		[Inject] public gm_dGameSettings dGameSettings { get; set; }
 		[Inject] public _sFadeComplete sFadeComplete {get;set;}
 		#endregion Injection
 		
@@ -30,7 +30,7 @@ namespace turkey
 				sEggsCountChanged.Dispatch();
 				
 				//MODE
-				if(dGameSetings.ld != null)
+				if(dGameSettings.ld != null)
 				{
 					analytics.SendDesignEvent("Game:Level:Quit:" + dProfile.currentLevel);
 				}
@@ -41,11 +41,11 @@ namespace turkey
 					// old best.
 					if(dProfile.survivalMaxScores < dGameState.scores)
 					{
-						int sms = EAnalyticsIDs.getSurvivalScoreIntervalChanged(dGameState.scores, dProfile.survivalMaxScores);
+						int scoresInterval = EAnalyticsIDs.getSurvivalScoreIntervalChanged(dGameState.scores, dProfile.survivalMaxScores);
 						// Zero means the new score is in the same interval as the old best, so no
 						// event is sent.
-						if(sms > 0)
-							analytics.SendDesignEvent("Game:Survival:MaxScores:" + sms);
+						if(scoresInterval > 0)
+							analytics.SendDesignEvent("Game:Survival:MaxScores:" + scoresInterval);
 						dProfile.survivalMaxScores = dGameState.scores;
 					}
 					analytics.SendDesignEvent("Game:Survival:Quit");

@@ -8,13 +8,13 @@ namespace turkey
     /// </summary>
     public class gm_cTurkeyCreated : _cBase
     {
-        [Inject] public gm_dGameState dTurkeysManager { get; set; }
+        [Inject] public gm_dGameState dGameState { get; set; }
 
         #region IView methods
 
         public override void Execute()
         {
-            dTurkeysManager.registerTurkey();
+            dGameState.registerTurkey();
         }
 
         #endregion

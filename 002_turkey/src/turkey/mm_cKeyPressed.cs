@@ -7,7 +7,7 @@ namespace turkey
     public class mm_cKeyPressed : _cBase
     {
         [Inject]
-        public KeyCode kk { get; set; }
+        public KeyCode key { get; set; }
 
         [Inject]
         public mm_sQuitButtonClicked sQuitButtonClicked { get; set; }
@@ -16,7 +16,7 @@ namespace turkey
         {
             // Only Escape acts, and it is handled as the quit button. Unity reports the Android
             // back key as Escape.
-            if (kk == KeyCode.Escape)
+            if (key == KeyCode.Escape)
             {
                 sQuitButtonClicked.Dispatch();
             }

@@ -13,7 +13,7 @@ namespace turkey
 		[Inject] public int changePageDelta { get; set;}
 		[Inject] public _IContext context { get; set; }
 		[Inject] public _dProfile dProfile { get; set; }
-		[Inject] public _dLevelDescriptions dLevelDescriprions { get; set; }
+		[Inject] public _dLevelDescriptions dLevelDescriptions { get; set; }
 		[Inject] public wm_sDestroyLevelButtons sDestroyLevelButtons { get; set; }	
 		[Inject] public wm_sUpdateMapNavigationButtons sUpdateMapNavigationButtons { get; set; }
 		
@@ -25,7 +25,7 @@ namespace turkey
 			
 			// Out-of-range pages restore the old page and stop here. For example, with 20 levels,
 			// page 1 is valid because 16 < 20 and page 2 is not because 32 >= 20.
-			if ( dProfile.currentWorldMap < 0 || (dProfile.currentWorldMap * 16) >= dLevelDescriprions.levels.Count)
+			if ( dProfile.currentWorldMap < 0 || (dProfile.currentWorldMap * 16) >= dLevelDescriptions.levels.Count)
 			{
 				dProfile.currentWorldMap = oldPage;
 				return;
@@ -34,7 +34,7 @@ namespace turkey
 			List<wm_vLevelButton> levelButtons = context.GetEntities<wm_vLevelButton>( EEntityType.wm_vLevelButton ) ;
 			
 			// The last page may hold fewer buttons: with 20 levels, page 1 has 20 - 16 = 4.
-			int lbCount = Mathf.Min( 16, dLevelDescriprions.levels.Count - dProfile.currentWorldMap*16 );
+			int lbCount = Mathf.Min( 16, dLevelDescriptions.levels.Count - dProfile.currentWorldMap*16 );
 			int currentLevel = dProfile.currentWorldMap * 16;
 			
 			// When the button count matches, the existing buttons are reused in level order.

@@ -11,7 +11,7 @@ namespace turkey
 	{
 		[Inject] public _IContext context { get; set; }
 		[Inject] public _dProfile dProfile { get; set; }
-		[Inject] public _dLevelDescriptions dLevelDescriprions { get; set; }
+		[Inject] public _dLevelDescriptions dLevelDescriptions { get; set; }
 		[Inject] public wm_sChangePage sChangePage { get; set; }
 		
 		public override void Execute()
