@@ -174,17 +174,14 @@ public abstract class _Context : MVCSContext, _IContext
     public override IContext Start()
     {
         base.Start();
-        _sStart startSignal = injectionBinder.GetInstance<_sStart>();
-        startSignal.Dispatch();
+        injectionBinder.GetInstance<_sStart>().Dispatch();
         return this;
     }
 
     public T AddEntity<T>(EEntityType eType) where T : _vBase
     {
         // Returns null when the created view is not a T; the view is still created.
-        T entity = contextView.AddEntity(eType) as T;
-
-        return entity;
+        return contextView.AddEntity(eType) as T;
     }
 
     public _vBase AddEntity(EEntityType eType)
@@ -240,9 +237,7 @@ public abstract class _Context : MVCSContext, _IContext
 		List <T> targetViews = new List<T>();
 		foreach (T view in views)
 		{
-            _vBase _v = view;
-
-			if (_v.eType == eType)
+			if (view.eType == eType)
 				targetViews.Add(view);
 		}
 		return targetViews;

@@ -12,7 +12,7 @@ public class gm_vLifeIndicator : _vBase
     private Tweener ct;
     private Tweener st;
 
-    private Color   hitColor = (Color)new Color32(237, 97, 181, 255);
+    private Color   hitColor = new Color32(237, 97, 181, 255);
 
     #region methods
 

@@ -120,8 +120,7 @@ public class gm_vWeapon : _vBase
             RaycastHit2D rch2d = Physics2D.Raycast(new Vector2(ray.origin.x, ray.origin.y), Vector2.one, 0f);
             if (rch2d.collider != null)
             {
-                GameObject go = rch2d.collider.gameObject;
-                _vBase _view = go.GetComponent<_vBase>();
+                _vBase _view = rch2d.collider.gameObject.GetComponent<_vBase>();
                 if (_view != null)
                 {
                     hitObjects.Add(_view);

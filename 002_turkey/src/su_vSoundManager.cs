@@ -30,8 +30,7 @@ public class su_vSoundManager : _vBase
 		else
 		{
 			// A random pick on each call, so the same category can return a different clip.
-			AudioClip clip = mDesc.clips[Random.Range(0, mDesc.clips.Count)];
-			return clip;
+			return mDesc.clips[Random.Range(0, mDesc.clips.Count)];
 		}
 	}
 	

@@ -93,7 +93,7 @@ public class wm_vLevelButton : _vBase
 	{
 		if ( !set )
 		{
-			Transform parent = transform.parent.FindChild(parentName) as Transform;
+			Transform parent = transform.parent.FindChild(parentName);
 			transform.SetParent( parent );
 			set = true;
 		}

@@ -57,7 +57,7 @@ namespace turkey
 				
 				for ( int level = currentLevel; level < currentLevel + lbCount; ++level)
 				{
-					wm_vLevelButton levelButton = context.AddEntity<wm_vLevelButton>( EEntityType.wm_vLevelButton ) as wm_vLevelButton;
+					wm_vLevelButton levelButton = context.AddEntity<wm_vLevelButton>( EEntityType.wm_vLevelButton );
 					levelButton.Init(level, gl_GameManager.p_gameSettings.levels[level].sceneName, dProfile.levelStates[level].isAvailable, dProfile.levelStates[level].starsCount);				
 				}
 			}
