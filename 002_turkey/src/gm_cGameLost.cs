@@ -19,7 +19,7 @@ public class gm_cGameLost : _cBlockingLoaderBase
     {
         ut_Logger.Log("gm_cGameLost");
 
-        analytics.SendDesignEvent("Game:Level:Lost:" + dProfile.currentLevel);
+        analytics.SendDesignEvent(EAnalyticsIDs.GameLevelLost + dProfile.currentLevel);
 
         yield return coManager.StartCoroutine(blockingLoad("lostLevelWnd"));
     }

@@ -16,7 +16,7 @@ public class gm_cGameOver : _cBlockingLoaderBase
 	{
 		ut_Logger.Log("gm_cGameOver");
 		// Sent before the window loads. The routine then waits until the blocking load finishes.
-		analytics.SendDesignEvent ("Game:Survival:Finished");
+		analytics.SendDesignEvent (EAnalyticsIDs.SurvivalFinished);
 		yield return coManager.StartCoroutine(blockingLoad("gameOverWnd"));
 	}
 }

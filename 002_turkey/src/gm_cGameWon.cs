@@ -15,7 +15,7 @@ public class gm_cGameWon : _cBlockingLoaderBase
 
     protected override IEnumerator          routine()
     {
-        analytics.SendDesignEvent("Game:Level:Won:" + dProfile.currentLevel);
+        analytics.SendDesignEvent(EAnalyticsIDs.GameLevelWon + dProfile.currentLevel);
         yield return coManager.StartCoroutine(delay(1f));
 
         yield return coManager.StartCoroutine(blockingLoad("wonLevelWnd"));

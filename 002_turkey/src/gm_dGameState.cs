@@ -104,7 +104,7 @@ public class gm_dGameState
 
 		processGameOverConditions = false;
 
-		// One slot per EBuffType value from _undefined up to _max, so the list can be indexed by
+		// One slot per EBuffType value from _undefined up to _total, so the list can be indexed by
 		// casting the enum to int.
 		buffStates = new List<gm_dActiveBuffState>();
 

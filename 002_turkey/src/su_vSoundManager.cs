@@ -110,7 +110,7 @@ public class su_vSoundManager : _vBase
 				}
 			}
 			
-			// Snaps to the exact target after any overshoot. This also runs after a _none
+			// Snaps to the exact target after any overshoot. This also runs after an _undefined
 			// fade-out.
 			musicSrc.source.volume = musicVolumeMultiplier;
 

@@ -32,7 +32,7 @@ namespace turkey
 				//MODE
 				if(dGameSettings.ld != null)
 				{
-					analytics.SendDesignEvent("Game:Level:Quit:" + dProfile.currentLevel);
+					analytics.SendDesignEvent(EAnalyticsIDs.GameLevelQuit + dProfile.currentLevel);
 				}
 				else
 				{
@@ -45,10 +45,10 @@ namespace turkey
 						// Zero means the new score is in the same interval as the old best, so no
 						// event is sent.
 						if(scoresInterval > 0)
-							analytics.SendDesignEvent("Game:Survival:MaxScores:" + scoresInterval);
+							analytics.SendDesignEvent(EAnalyticsIDs.SurvivalMaxScores + scoresInterval);
 						dProfile.survivalMaxScores = dGameState.scores;
 					}
-					analytics.SendDesignEvent("Game:Survival:Quit");
+					analytics.SendDesignEvent(EAnalyticsIDs.SurvivalQuit);
 				}
 			}
 			

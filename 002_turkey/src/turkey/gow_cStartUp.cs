@@ -48,7 +48,7 @@ namespace turkey
 				int survivalScoreBrokenInterval = EAnalyticsIDs.getSurvivalScoreIntervalChanged(dGameState.scores, dProfile.survivalMaxScores);
 				if (survivalScoreBrokenInterval > 0)
 				{
-					analytics.SendDesignEvent("Game:Survival:MaxScores:" + survivalScoreBrokenInterval);
+					analytics.SendDesignEvent(EAnalyticsIDs.SurvivalMaxScores + survivalScoreBrokenInterval);
 				}
 				
 				dProfile.survivalMaxScores = dGameState.scores;

@@ -23,7 +23,7 @@ namespace turkey {
 		
 
 		public override void Execute () {
-			analytics.SendDesignEvent( "Game:Survival:Restarted" );
+			analytics.SendDesignEvent( EAnalyticsIDs.SurvivalRestarted );
 			// Eggs and the high score are credited only when restarting from the pause window.
 			// Otherwise the run just restarts.
 			if( gl_GameManager.getForm( "gamePauseWnd" ) != null ) {
@@ -33,7 +33,7 @@ namespace turkey {
 	                // update below.
 	                int  scoresInterval = EAnalyticsIDs.getSurvivalScoreIntervalChanged( dGameState.scores, dProfile.survivalMaxScores );
 	                if( scoresInterval > 0 ) {
-	                    analytics.SendDesignEvent( "Game:Survival:MaxScores:" + scoresInterval );
+	                    analytics.SendDesignEvent( EAnalyticsIDs.SurvivalMaxScores + scoresInterval );
 	                }
 					dProfile.survivalMaxScores = dGameState.scores;
 				}

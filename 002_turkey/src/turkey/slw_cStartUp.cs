@@ -16,7 +16,7 @@ namespace turkey
 		{
 			ut_Logger.Log("slw_cStartUp");
 			
-			analytics.SendDesignEvent(string.Concat("Game:Level:Started:", dProfile.currentLevel));
+			analytics.SendDesignEvent(string.Concat(EAnalyticsIDs.GameLevelStarted, dProfile.currentLevel));
 		}
 	}
 }

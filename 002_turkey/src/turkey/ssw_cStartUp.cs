@@ -25,7 +25,7 @@ namespace turkey
 			int survivalStartedInterval = EAnalyticsIDs.getSurvivalStartedInterval(dProfile.survivalsCount);
 			if (survivalStartedInterval > 0)
 			{
-				analytics.SendDesignEvent("Game:Survival:Started:" + survivalStartedInterval);
+				analytics.SendDesignEvent(EAnalyticsIDs.SurvivalStarted + survivalStartedInterval);
 			}
 		}
 	}

@@ -14,7 +14,7 @@ namespace turkey
 		
 		public override void Execute()
 		{
-			analytics.SendDesignEvent("Game:Level:Restarted:" + dProfile.currentLevel);
+			analytics.SendDesignEvent(EAnalyticsIDs.GameLevelRestarted + dProfile.currentLevel);
 			
 			// Earned eggs are credited only when restarting from the pause window.
 			if(gl_GameManager.getForm("gamePauseWnd") != null)
